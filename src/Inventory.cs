@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,6 +18,7 @@ namespace Survival {
 			sprite = Items.SpriteOfItem(_type);
 			GameObject inventoryItemGO = Object.Instantiate(Resources.Load<GameObject>("Inventory/InventoryItem")) as GameObject;
 			ui = inventoryItemGO.GetComponent<UIItem>();
+			ui.selfInventoryItem = this;
 			ui.sprite.sprite = sprite;
 			ui.playerInventory = playerInv;
 			// A count of exactly one shows no number; any other count, including zero, is shown.
@@ -41,6 +44,21 @@ namespace Survival {
 			if (other == null) return 1;
 			
 			return type.CompareTo(other.type);
+		}
+	}
+
+	public class Inventory : MonoBehaviour {
+		public List<InventoryItem> items = new List<InventoryItem>();
+		InventoryItem selected;
+
+		public int GetPluralItemCount(Items.ItemType type) {
+			return items.FindAll(item => item.plural && item.type == type).Sum(item => item.Count);
+		}
+
+		public void OnSelectItem(InventoryItem item) {
+			if(selected != null) selected.ui.Unselect();
+			selected = item;
+			item.ui.Select();
 		}
 	}
 
