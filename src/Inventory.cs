@@ -16,8 +16,7 @@ namespace Survival {
 			count = _count;
 			plural = _plural;
 			sprite = Items.SpriteOfItem(_type);
-			GameObject inventoryItemGO = Object.Instantiate(Resources.Load<GameObject>("Inventory/InventoryItem")) as GameObject;
-			ui = inventoryItemGO.GetComponent<UIItem>();
+			ui = Object.Instantiate(Resources.Load<GameObject>("Inventory/InventoryItem")).GetComponent<UIItem>();
 			ui.selfInventoryItem = this;
 			ui.sprite.sprite = sprite;
 			ui.playerInventory = playerInv;
