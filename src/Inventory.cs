@@ -127,8 +127,6 @@ namespace Survival {
 		public bool used {
 			set {
 				this._used = value;
-				if(_used) {
-				}
 			}
 			get { return this._used; }
 		}
