@@ -67,7 +67,7 @@ namespace Survival {
 		
 		public TorchInventoryItem(Items.ItemType _type, int _count, bool _plural, Inventory playerInv) : base(_type, _count, _plural, playerInv) {
 			// Both fields start at 120 seconds, overriding the 10 set on the fields.
-			torchTime = torchTimer = 1 * 60 * 2;
+			torchTime = torchTimer = 2 * 60;
 		}
 	}
 	
