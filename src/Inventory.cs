@@ -101,7 +101,7 @@ namespace Survival {
 			if(inventory.GetPluralItemCount(type) >= count)	 available = true;
 			else available = false;
 			// Green when the carried plural count meets the required count, red otherwise.
-			ingredientUI.countLabel.color = available ? new Color(0, 1, 0, 1) : new Color(1, 0, 0, 1);
+			ingredientUI.countLabel.color = available ? Color.green : Color.red;
 			return available;
 		}
 		public void ResetUI() {

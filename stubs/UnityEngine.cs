@@ -61,7 +61,7 @@ namespace UnityEngine {
 	public class Sprite : Object { }
 	public class Transform : Component { public Transform parent; public Vector3 localScale; }
 	public class RectTransform : Transform { public Vector2 anchoredPosition; }
-	public record struct Color(float r, float g, float b, float a);
+	public record struct Color(float r, float g, float b, float a) { public static readonly Color red = new(1, 0, 0, 1), green = new(0, 1, 0, 1); }
 	public record struct Vector2(float x, float y);
 	public record struct Vector3(float x, float y, float z) { public static Vector3 one => new(1, 1, 1); }
 }
