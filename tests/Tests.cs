@@ -24,9 +24,9 @@ public class Tests {
 		UIItem slot = Item(Stone, 1).ui;
 		RectTransform panel = new GameObject("Recipe").AddComponent<RectTransform>(), rect = slot.rtform;
 		CraftingIngredient ingredient = new CraftingIngredient(Wood, slot, 3, 1, panel);
-		Assert.Equal((false, Color.red), (ingredient.Check(inventory), slot.countLabel.color));
+		Assert.Equal((false, new Color(1, 0, 0, 1)), (ingredient.Check(inventory), slot.countLabel.color));
 		inventory.items[0].Count = 3;
-		Assert.Equal((true, Color.green), (ingredient.Check(inventory), slot.countLabel.color));
+		Assert.Equal((true, new Color(0, 1, 0, 1)), (ingredient.Check(inventory), slot.countLabel.color));
 		rect.anchoredPosition = new Vector2(0, 0);
 		ingredient.ResetUI();
 		Assert.Equal((panel, Vector3.one, new Vector2(240, -50)), (rect.parent, rect.localScale, rect.anchoredPosition));
